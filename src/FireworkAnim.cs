@@ -47,4 +47,9 @@ public class FireworkAnim : LWFObject
 		}
 		Invoke("destroySelf", 1);
 	}
+
+	private void destroySelf ()
+	{
+		Destroy (gameObject);
+	}
 }
