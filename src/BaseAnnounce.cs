@@ -21,7 +21,7 @@ public class BaseAnnounce : MonoBehaviour
 				tw.Prop ("localPosition", new Vector3 (0, 0, DialogsController.instance.layerOrder));
 				tw.Ease (EaseType.EaseOutBack);
 				tw.Delay (0.1f);
-				HOTween.To (this.gameObject.gameObject.transform, 0.6f, tw);
+				HOTween.To (this.gameObject.transform, 0.6f, tw);
 		}
 
 		private void playCloseAnim ()
@@ -33,7 +33,7 @@ public class BaseAnnounce : MonoBehaviour
 				tw.Ease (EaseType.EaseInBack);
 				tw.OnComplete (deleteSelf);
 				tw.Delay (0.1f);
-				HOTween.To (this.gameObject.gameObject.transform, 0.6f, tw);
+				HOTween.To (this.gameObject.transform, 0.6f, tw);
 		}
 
 		private void deleteSelf ()

@@ -44,7 +44,7 @@ public class BaseDialog : MonoBehaviour
 				tw.Prop ("localPosition", new Vector3 (0, 0, DialogsController.instance.layerOrder));
 				tw.Ease (EaseType.EaseOutBack);
 				tw.Delay (0.3f);
-				HOTween.To (this.gameObject.gameObject.transform, 0.5f, tw);
+				HOTween.To (this.gameObject.transform, 0.5f, tw);
 		}
 
 		public void playCloseAnim ()
@@ -55,7 +55,7 @@ public class BaseDialog : MonoBehaviour
 				tw.Ease (EaseType.EaseInBack);
 				tw.OnComplete (deleteSelf);
 				tw.Delay (0.1f);
-				HOTween.To (this.gameObject.gameObject.transform, 0.3f, tw);
+				HOTween.To (this.gameObject.transform, 0.3f, tw);
 		}
 	
 		private void animateButtons ()
