@@ -83,8 +83,8 @@ public class BoostersController : MonoBehaviour
 										selectedElement.addMultiplier ();
 								}
 								AudioManager.instance.playShovel ();
-								GameObject shovlAnimObj = (GameObject)Instantiate (Resources.Load ("Prefabs/shovelAnim"));
-								shovlAnimObj.transform.localPosition = new Vector3 (selectedElement.transform.localPosition.x, selectedElement.transform.localPosition.y, -5);
+								GameObject shovelAnimObj = (GameObject)Instantiate (Resources.Load ("Prefabs/shovelAnim"));
+								shovelAnimObj.transform.localPosition = new Vector3 (selectedElement.transform.localPosition.x, selectedElement.transform.localPosition.y, -5);
 								cancelBooster ();
 								break;
 						case 2:
